@@ -1,0 +1,24 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Removes a spawned effect object half a second after it appears.
+/// </summary>
+public class DestroyEffect : MonoBehaviour
+{
+
+
+    private void Start()
+    {
+        StartCoroutine(D());
+    }
+
+
+    IEnumerator D()
+    {
+        yield return new WaitForSeconds(0.5f);
+        Destroy(this.gameObject);
+    }
+
+}
