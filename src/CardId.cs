@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Enables dragging of this card only while the ActiveCard on its first child has a count above
-/// zero.
+/// Enables dragging of this card only while the ActiveCard on its first child is on (the card is
+/// owned) and has a count above zero.
 /// </summary>
 public class CardId : MonoBehaviour
 {
@@ -20,7 +20,7 @@ public class CardId : MonoBehaviour
     {
         // Expects at least one child holding an ActiveCard; otherwise this line throws every
         // frame.
-        if (transform.GetChild(0).GetComponent<ActiveCard>().CardCounter > 0)
+        if (transform.GetChild(0).GetComponent<ActiveCard>().enabled && transform.GetChild(0).GetComponent<ActiveCard>().CardCounter > 0)
         {
             gameObject.GetComponent<HedgehogTeam.EasyTouch.QuickDrag>().enabled= true;
         }

@@ -195,9 +195,39 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// Script errors, each printed and counted; as in Unity, the frame goes on after one.
+        /// </summary>
+        public static int Errors;
+
+        public static object Invoke(System.Reflection.MethodBase method, object target, object[] args)
+        {
+            try
+            {
+                return method.Invoke(target, args);
+            }
+            catch (System.Reflection.TargetInvocationException e)
+            {
+                Errors++;
+                Console.Error.WriteLine("exception in " + method.DeclaringType.Name + "." + method.Name + ": " + e.InnerException);
+                return null;
+            }
+        }
+
         internal static void Step(Coroutine c)
         {
-            if (!c.routine.MoveNext())
+            bool more;
+            try
+            {
+                more = c.routine.MoveNext();
+            }
+            catch (Exception e)
+            {
+                Errors++;
+                Console.Error.WriteLine("exception in a coroutine of " + c.owner.GetType().Name + ": " + e);
+                more = false;
+            }
+            if (!more)
             {
                 c.done = true;
                 return;
