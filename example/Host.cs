@@ -20,6 +20,18 @@ public static class Host
     }
 
     /// <summary>
+    /// Runs the frame after an action; when that frame loads a scene, also the new scene's first
+    /// frame, so what is shown next is the scene as it starts.
+    /// </summary>
+    static void Frame()
+    {
+        if (Engine.Frame())
+        {
+            Engine.Frame();
+        }
+    }
+
+    /// <summary>
     /// The named object in the loaded scene, an active one first.
     /// </summary>
     public static GameObject Find(string name)
@@ -49,7 +61,7 @@ public static class Host
                     int frames = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Engine.FrameTime);
                     for (int i = 0; i < frames; i++)
                     {
-                        Engine.Frame();
+                        Frame();
                     }
                     break;
                 case "mouse":
@@ -58,7 +70,7 @@ public static class Host
                     {
                         Input.SetKey(KeyCode.Mouse0, words[3] == "down");
                     }
-                    Engine.Frame();
+                    Frame();
                     break;
                 case "drag":
                     Drag(words);
@@ -119,7 +131,7 @@ public static class Host
             }
         }
         Engine.Invoke(method, target, args);
-        Engine.Frame();
+        Frame();
     }
 
     static void Drag(string[] words)
@@ -151,7 +163,7 @@ public static class Host
         {
             Console.WriteLine(words[1] + " does not drag");
         }
-        Engine.Frame();
+        Frame();
     }
 
     static void Show(string name)

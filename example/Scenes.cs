@@ -153,6 +153,12 @@ public static class Scenes
 
     static readonly float[] LaneZ = { -41.5f, 0, 44 };
 
+    /// <summary>
+    /// Each spawner's first wait, 50, 57 and 81 frames: the waits between spawns are whole
+    /// seconds, so no two spawners spawn in one frame.
+    /// </summary>
+    static readonly float[] SpawnDelay = { 1, 1.14f, 1.62f };
+
     static void BuildGame()
     {
         var gm = Obj("GameManager", null, typeof(AudioSource)).AddComponent<GameManager>();
@@ -269,7 +275,7 @@ public static class Scenes
         gm.Character = new[] { sword.gameObject, archer.gameObject, wizard.gameObject };
 
         var melee = Unit("Orc", "Enemy", 0.5f, null).AddComponent<EnemyScript>();
-        Foe(melee, 9, 6, 20, 100, death);
+        Foe(melee, 20, 6, 20, 100, death);
         Weapon(melee.gameObject, "AI_Weapon");
         var goblin = Unit("Goblin", "Enemy", 1.5f, "ThrowArrow").AddComponent<EnemyScript>();
         Foe(goblin, 40, 40, 20, 150, death);
@@ -290,7 +296,7 @@ public static class Scenes
             var spawner = At(Obj("SpawnEnemy_" + (i + 1), null), 85, 0, LaneZ[i]).AddComponent<SpawnEnemy>();
             spawner.Enemy = new[] { melee.gameObject, goblin.gameObject, shaman.gameObject };
             spawner.MinDist = 9;
-            spawner.R = i + 1;
+            spawner.R = SpawnDelay[i];
         }
         foreach (GameObject prefab in new[] { death, blast, iceHit, arrow, enemyArrow, fireBall, iceBall, sword.gameObject, archer.gameObject, wizard.gameObject, melee.gameObject, goblin.gameObject, shaman.gameObject })
         {
@@ -360,7 +366,7 @@ public static class Scenes
         GameObject weapon = At(Obj("Weapon", unit), 0, 2, 3.5f);
         weapon.tag = tag;
         weapon.layer = 2;
-        Box(weapon, Vector3.zero, new Vector3(1, 1, 4), true);
+        Box(weapon, Vector3.zero, new Vector3(5, 1, 5), true);
     }
 
     static void Fighter(PlayerScript p, float minDist, float attackMinDist, int deductHealth, GameObject death)

@@ -116,9 +116,9 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: Start where due and Update, coroutines, rigidbodies, animators, trigger
-        /// contacts, then the destroys and a pending scene load.
+        /// contacts, then the destroys and a pending scene load; true when it loaded a scene.
         /// </summary>
-        public static void Frame()
+        public static bool Frame()
         {
             Time.deltaTime = FrameTime * Time.timeScale;
             var objects = SceneObjects.ToList();
@@ -179,7 +179,9 @@ namespace UnityEngine
                 int index = pendingLoad;
                 pendingLoad = -1;
                 Load(index);
+                return true;
             }
+            return false;
         }
 
         static void MarkDestroyed(GameObject g)
