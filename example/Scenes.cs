@@ -230,7 +230,7 @@ public static class Scenes
             GameObject lane = At(Obj("Part_" + (i + 1), null), 0, 0, LaneZ[i]);
             lane.tag = lane.name;
             lane.AddComponent<Enemy_Detect>();
-            Box(lane, Vector3.zero, new Vector3(190, 1, 12), true);
+            Box(lane, new Vector3(0, 4, 0), new Vector3(190, 1, 12), true);
             GameObject castle = At(Obj("Castle_" + (i + 1), null), -100, 0, LaneZ[i]);
             castle.tag = castle.name;
             Box(castle, new Vector3(0, 10, 0), new Vector3(10, 20, 14));
