@@ -229,6 +229,7 @@ public static class Scenes
         {
             GameObject lane = At(Obj("Part_" + (i + 1), null), 0, 0, LaneZ[i]);
             lane.tag = lane.name;
+            lane.layer = 8;
             lane.AddComponent<Enemy_Detect>();
             Box(lane, new Vector3(0, 4, 0), new Vector3(190, 1, 12), true);
             GameObject castle = At(Obj("Castle_" + (i + 1), null), -100, 0, LaneZ[i]);
