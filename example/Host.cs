@@ -172,7 +172,7 @@ public static class Host
         {
             foreach (GameObject g in Engine.SceneObjects.Where(g => g.transform.parent == null))
             {
-                Console.WriteLine(g.name + (g.activeSelf ? " " : " (inactive) ") + g.transform.position);
+                Show(g, 0, true);
             }
             return;
         }
@@ -182,12 +182,15 @@ public static class Host
             Console.WriteLine("no object named " + name);
             return;
         }
-        Show(root, 0);
+        Show(root, 0, false);
     }
 
-    static void Show(GameObject g, int depth)
+    /// <summary>
+    /// One line an object of the subtree, with world positions where asked.
+    /// </summary>
+    static void Show(GameObject g, int depth, bool positions)
     {
-        string line = new string(' ', depth * 2) + g.name + (g.activeSelf ? "" : " (inactive)");
+        string line = new string(' ', depth * 2) + g.name + (g.activeSelf ? "" : " (inactive)") + (positions ? " " + g.transform.position : "");
         if (g.GetComponent<Text>() != null)
         {
             line += " \"" + g.GetComponent<Text>().text + "\"";
@@ -200,7 +203,7 @@ public static class Host
         Console.WriteLine(line);
         foreach (Transform child in g.transform)
         {
-            Show(child.gameObject, depth + 1);
+            Show(child.gameObject, depth + 1, positions);
         }
     }
 }

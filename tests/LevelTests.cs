@@ -41,6 +41,11 @@ public class LevelTests
         get { return Enemy("Shaman").GetComponent<FireBall_Enemy_Script>().Fire_Ball.GetComponent<Collider>(); }
     }
 
+    static void OnlyOrcsOnLane1()
+    {
+        Spawner(1).Enemy = new[] { Enemy("Orc") };
+    }
+
     /// <summary>
     /// The one such unit on lane 1's line.
     /// </summary>
@@ -94,7 +99,7 @@ public class LevelTests
     public void L2_SpawnersFillTheLanesUpToTheLevelsCountThenStop()
     {
         GameManager gm = Level(0);
-        Spawner(1).Enemy = new[] { Enemy("Orc") };
+        OnlyOrcsOnLane1();
         Do("wait 1");
         Assert.Equal(Spawner(1).MinDist, OnLane1<EnemyScript>().MinDIst);
         Do("wait 20");
@@ -142,7 +147,7 @@ public class LevelTests
     public void L4_AnEnemyEnteringALaneIsListedMarkedAndFollowed()
     {
         GameManager gm = Level(0);
-        Spawner(1).Enemy = new[] { Enemy("Orc") };
+        OnlyOrcsOnLane1();
         Do("wait 1.1");
         EnemyScript orc = OnLane1<EnemyScript>();
         Assert.Same(orc.gameObject, gm.Lan_1.Single());
@@ -156,7 +161,7 @@ public class LevelTests
     public void L5_ASwordUnitWalksToTheNearestEnemyOfItsLaneAndKillsIt()
     {
         GameManager gm = Level(0);
-        Spawner(1).Enemy = new[] { Enemy("Orc") };
+        OnlyOrcsOnLane1();
         Do("mouse 20 -41.5", "drag Card0", "wait 1.5");
         PlayerScript sword = All<PlayerScript>().Single();
         EnemyScript orc = OnLane1<EnemyScript>();
@@ -199,7 +204,7 @@ public class LevelTests
     public void L5_AnArcherStopsInRangeAndItsArrowsHurtTheEnemy()
     {
         Level(0, ("CharacterNo", "1,0"));
-        Spawner(1).Enemy = new[] { Enemy("Orc") };
+        OnlyOrcsOnLane1();
         Do("mouse 0 -41.5", "drag Card0", "wait 6");
         PlayerScript archer = All<PlayerScript>().Single();
         EnemyScript orc = OnLane1<EnemyScript>();
@@ -212,7 +217,7 @@ public class LevelTests
     public void L6_AFireUnitAimsAtTheNearestLaneEnemyInRangeAndBurnsIt()
     {
         GameManager gm = Level(0, ("CharacterNo", "2,0"));
-        Spawner(1).Enemy = new[] { Enemy("Orc") };
+        OnlyOrcsOnLane1();
         Do("mouse 40 -41.5", "drag Card0");
         FireBall_Player_Script wizard = All<FireBall_Player_Script>().Single();
         Assert.Same(gm.target1, wizard.Target);
@@ -247,7 +252,7 @@ public class LevelTests
     public void L7_AnEnemyDiesOnlyBelowZeroThenLeavesItsLaneAndPays()
     {
         GameManager gm = Level(0);
-        Spawner(1).Enemy = new[] { Enemy("Orc") };
+        OnlyOrcsOnLane1();
         Do("wait 1.1");
         EnemyScript orc = OnLane1<EnemyScript>();
         for (int i = 0; i < 5; i++)
