@@ -161,10 +161,5 @@ namespace UnityEngine
         {
             return random.Next(min, max);
         }
-
-        public static float Range(float min, float max)
-        {
-            return min + (float)random.NextDouble() * (max - min);
-        }
     }
 }
