@@ -125,14 +125,13 @@ public class EnemyScript : MonoBehaviour
 
         if (MinusHealth)
         {
-            // A flagged hit takes 50 of the 100 starting health, so two such hits still leave it
-            // at zero, alive.
+            // A flagged hit takes 50 of the 100 starting health, so two such hits kill it.
             HealthCount -= 50;
             Health.fillAmount = HealthCount / 100f;
             MinusHealth = false;
         }
-        // Death needs health strictly below zero; exactly 0 keeps the unit alive.
-        if(HealthCount <0)
+        // Death comes once health reaches zero.
+        if(HealthCount <=0)
         {
             HealthCount = 0;
             GameManager.GMInstance.IsSpawn = true;

@@ -63,8 +63,8 @@ public class FireBall_Enemy_Script : MonoBehaviour
             Health.fillAmount = HealthCount / 100f;
             MinusHealth = false;
         }
-        // As with melee enemies, death happens only once health goes below zero.
-        if (HealthCount < 0)
+        // As with melee enemies, death comes once health reaches zero.
+        if (HealthCount <= 0)
         {
             HealthCount = 0;
             GameManager.GMInstance.IsSpawn = true;

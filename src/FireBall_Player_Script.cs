@@ -55,7 +55,7 @@ public class FireBall_Player_Script : MonoBehaviour
      
         // Death is checked before aiming, so a dead unit does not look for targets in its last
         // frame.
-        if (HealthCount < 0)
+        if (HealthCount <= 0)
         {
             HealthCount = 0;
             Instantiate(DE, new Vector3(this.gameObject.transform.position.x, 5, this.gameObject.transform.position.z), this.gameObject.transform.rotation);

@@ -381,7 +381,7 @@ public class GameManager : MonoBehaviour
 		}
 		
 		for(int i =0;i<Character.Length;i++){
-			if(CharacteNo.Contains(i.ToString())){
+			if(System.Array.IndexOf(CharC, i.ToString()) >= 0){
 				// SelectedPlayer is only added to and not cleared here, so calling LevelOn again
 				// adds duplicates.
 				SelectedPlayer.Add(Character[i]);

@@ -233,7 +233,7 @@ public class PlayerScript : MonoBehaviour {
             // Hitting a lane castle snaps the facing to a yaw of 90 degrees.
             if (hit.collider.tag == "Castle_1" || hit.collider.tag == "Castle_2" || hit.collider.tag == "Castle_3")
             {
-                transform.rotation = Quaternion.Euler(transform.rotation.x, 90, transform.rotation.z);
+                transform.rotation = Quaternion.Euler(transform.eulerAngles.x, 90, transform.eulerAngles.z);
             }
         }
 		

@@ -144,7 +144,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L4_AnEnemyEnteringALaneIsListedMarkedAndFollowed()
+    public void L4_AnEnemyEnteringALaneIsListedOnceMarkedAndFollowed()
     {
         GameManager gm = Level(0);
         OnlyOrcsOnLane1();
@@ -152,6 +152,11 @@ public class LevelTests
         EnemyScript orc = OnLane1<EnemyScript>();
         Assert.Same(orc.gameObject, gm.Lan_1.Single());
         Assert.True(orc.IsPart_1 && gm.Isdetect1);
+        orc.transform.position += new Vector3(0, 0, 10);
+        Do("wait 0.02");
+        orc.transform.position -= new Vector3(0, 0, 10);
+        Do("wait 0.02");
+        Assert.Same(orc.gameObject, gm.Lan_1.Single());
         Do("wait 1");
         Assert.True(orc.transform.position.x < 80);
         Assert.InRange(orc.transform.position.x - gm.Pos1.x, -0.2f, 0.2f);
@@ -249,25 +254,40 @@ public class LevelTests
     }
 
     [Fact]
-    public void L7_AnEnemyDiesOnlyBelowZeroThenLeavesItsLaneAndPays()
+    public void L7_AnEnemyDiesAtZeroThenLeavesItsLaneAndPays()
     {
         GameManager gm = Level(0);
         OnlyOrcsOnLane1();
         Do("wait 1.1");
         EnemyScript orc = OnLane1<EnemyScript>();
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < 4; i++)
         {
             orc.OnTriggerEnter(Sword);
         }
         Do("wait 0.02");
-        Assert.Equal(0, orc.HealthCount);
-        Assert.False(orc == null);
-        orc.OnTriggerEnter(FireBall);
+        Assert.Equal(20, orc.HealthCount);
+        orc.OnTriggerEnter(Sword);
         Do("wait 0.02");
         Assert.True(orc == null);
         Assert.Empty(gm.Lan_1);
         Assert.Equal(100, gm.money);
         Assert.Equal(1, Count("DeathEffect(Clone)"));
+    }
+
+    [Fact]
+    public void L6_L7_FireUnitsDieWhenFourFireballsBringThemToZero()
+    {
+        GameManager gm = Level(0);
+        FireBall_Player_Script wizard = Spawn(gm.Character[2], -50, 20, 90).GetComponent<FireBall_Player_Script>();
+        FireBall_Enemy_Script shaman = Spawn(Enemy("Shaman"), 50, 20, -90).GetComponent<FireBall_Enemy_Script>();
+        Do("wait 0.02");
+        for (int i = 0; i < 4; i++)
+        {
+            wizard.OnTriggerEnter(IceBall);
+            shaman.OnTriggerEnter(FireBall);
+        }
+        Do("wait 0.02");
+        Assert.True(wizard == null && shaman == null);
     }
 
     [Fact]

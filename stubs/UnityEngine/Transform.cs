@@ -1,5 +1,6 @@
 // Stand-in for Unity's Transform and RectTransform: a parent chain where a child's world position is
 // its parent's position plus the parent's rotation applied to its local position (no scaling).
+using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -33,6 +34,23 @@ namespace UnityEngine
         public Vector3 forward
         {
             get { return rotation * Vector3.forward; }
+        }
+
+        /// <summary>
+        /// The rotation as Euler degrees in 0-360, read back from where it turns forward, up and right.
+        /// </summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Vector3 f = forward, u = rotation * Vector3.up, r = rotation * new Vector3(1, 0, 0);
+                return new Vector3(Degrees(Math.Asin(Math.Clamp(-f.y, -1, 1))), Degrees(Math.Atan2(f.x, f.z)), Degrees(Math.Atan2(r.y, u.y)));
+            }
+        }
+
+        static float Degrees(double radians)
+        {
+            return (float)((radians * 180 / Math.PI + 360) % 360);
         }
 
         public int childCount
