@@ -37,17 +37,17 @@ public class Arrow : MonoBehaviour
     {
         if (C.gameObject.tag == Tag1)
         {
-            GameObject tmpExpo = Instantiate(Expo_Effect, this.transform.position, this.transform.rotation);
+            Instantiate(Expo_Effect, this.transform.position, this.transform.rotation);
             Destroy(this.gameObject);
         }
         else if (C.gameObject.tag == Tag2)
         {
-            GameObject tmpExpo = Instantiate(Expo_Effect, this.transform.position, this.transform.rotation);
+            Instantiate(Expo_Effect, this.transform.position, this.transform.rotation);
             Destroy(this.gameObject);
         }
         else
         {
-            GameObject tmpExpo = Instantiate(Expo_Effect, this.transform.position, this.transform.rotation);
+            Instantiate(Expo_Effect, this.transform.position, this.transform.rotation);
             Destroy(this.gameObject);
         }
     }

@@ -35,7 +35,7 @@ public class CastleHealth : MonoBehaviour
         if (CastleHealthCounter_AI < 0)
         {
             CastleHealthCounter_AI = 0;
-            CastleHealthImage.fillAmount = 0; ;
+            CastleHealthImage.fillAmount = 0;
         }
         // Win flips to false so victory is reported once, and only by the object tagged Castle.
         if (gameObject.tag == "Castle" && CastleHealthCounter_AI == 0 && Win)

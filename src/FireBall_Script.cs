@@ -20,12 +20,12 @@ public class FireBall_Script : MonoBehaviour
     {
         if (C.gameObject.tag == "Enemy")
         {
-            GameObject tmpExpo = Instantiate(Expo_Effect, this.transform.position, this.transform.rotation);
+            Instantiate(Expo_Effect, this.transform.position, this.transform.rotation);
             Destroy(this.gameObject);
         }
         else
         {
-            var tmpExpo = Instantiate(Expo_Effect, this.transform.position, this.transform.rotation);
+            Instantiate(Expo_Effect, this.transform.position, this.transform.rotation);
             Destroy(this.gameObject);
         }
     }

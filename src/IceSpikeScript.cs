@@ -17,7 +17,7 @@ public class IceSpikeScript : MonoBehaviour {
             // The hit object's first child must have a SkinnedMeshRenderer, or the SetParent below
             // fails.
             Renderer hitTarget = B.transform.GetChild(0).GetComponent<SkinnedMeshRenderer>();
-            GameObject slash = Instantiate(Effect) as GameObject;
+            GameObject slash = Instantiate(Effect);
             slash.transform.SetParent(hitTarget.transform);
             slash.transform.localPosition = Vector3.zero;
             slash.GetComponent<AddMaterialOnHit>().UpdateMaterial(B.transform);
@@ -27,7 +27,7 @@ public class IceSpikeScript : MonoBehaviour {
         else if(B.gameObject.tag=="FireBall_Player")
         {
             Renderer hitTarget = B.transform.GetChild(0).GetComponent<SkinnedMeshRenderer>();
-            GameObject slash = Instantiate(Effect) as GameObject;
+            GameObject slash = Instantiate(Effect);
             slash.transform.SetParent(hitTarget.transform);
             slash.transform.localPosition = Vector3.zero;
             slash.GetComponent<AddMaterialOnHit>().UpdateMaterial(B.transform);

@@ -270,7 +270,7 @@ public class PlayerScript : MonoBehaviour {
 	public void ThrowArrow(){
 		IsArcher = true;
 
-		GameObject A = (GameObject)Instantiate (Arrow, ArrowSpawn.transform.position, ArrowSpawn.transform.rotation);
+		GameObject A = Instantiate (Arrow, ArrowSpawn.transform.position, ArrowSpawn.transform.rotation);
 		A.GetComponent<Arrow> ().Target = Target;
 		A.transform.LookAt (Target.transform);
     }

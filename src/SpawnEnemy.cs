@@ -36,16 +36,15 @@ public class SpawnEnemy : MonoBehaviour {
     // The int overload of Random.Range excludes its maximum, so any index of a non-empty Enemy
     // array can come up.
     int EnemyNo = Random.Range (0, Enemy.Length);
-			GameObject go = (GameObject)Instantiate (Enemy [EnemyNo], transform.position,Quaternion.Euler(0,270,0));
-			if (go.gameObject.GetComponent<EnemyScript>() != null  && !go.gameObject.GetComponent<EnemyScript> ().isArcher && go.gameObject.tag == "Enemy")
+			GameObject go = Instantiate (Enemy [EnemyNo], transform.position,Quaternion.Euler(0,270,0));
+			if (go.GetComponent<EnemyScript>() != null  && !go.GetComponent<EnemyScript> ().isArcher && go.tag == "Enemy")
 			{
 				// The spawner's MinDist overrides only melee units tagged Enemy.
-				go.gameObject.GetComponent<EnemyScript> ().MinDIst = MinDist;
+				go.GetComponent<EnemyScript> ().MinDIst = MinDist;
 			}
 			GameManager.GMInstance.EC++;
 			go.transform.SetParent(transform);
-			int R1 = Random.Range (5, 8);
-			yield return new WaitForSeconds (R1);
+			yield return new WaitForSeconds (Random.Range (5, 8));
 			StartCoroutine (Spawn ());
 		}
 	}
