@@ -140,17 +140,17 @@ public class EnemyScript : MonoBehaviour
             if (IsPart_1)
             {
                 GameManager.GMInstance.Isdetect1 = false;
-                GameManager.GMInstance.Lan_1.Remove(this.transform.gameObject);
+                GameManager.GMInstance.Lan_1.Remove(gameObject);
             }
             else if (IsPart_2)
             {
                 GameManager.GMInstance.Isdetect2 = false;
-                GameManager.GMInstance.Lan_2.Remove(this.transform.gameObject);
+                GameManager.GMInstance.Lan_2.Remove(gameObject);
             }
             else if (IsPart_3)
             {
                 GameManager.GMInstance.Isdetect3 = false;
-                GameManager.GMInstance.Lan_3.Remove(this.transform.gameObject);
+                GameManager.GMInstance.Lan_3.Remove(gameObject);
             }
             Instantiate(DE, RayPos.transform.position, RayPos.transform.rotation);
             // Reward is added once, because the object is destroyed in the same frame.

@@ -49,21 +49,21 @@ public class Enemy_Detect : MonoBehaviour
                 // it dies.
                 E.gameObject.GetComponent<EnemyScript>().IsPart_1 = true;
                 E1 = E.gameObject;
-                if (!GameManager.GMInstance.Lan_1.Contains(E1)) GameManager.GMInstance.Lan_1.Add(E1.gameObject);
+                if (!GameManager.GMInstance.Lan_1.Contains(E1)) GameManager.GMInstance.Lan_1.Add(E1);
             }
             else if (this.gameObject.tag == "Part_2")
             {
                 GameManager.GMInstance.Isdetect2 = true;
                 E.gameObject.GetComponent<EnemyScript>().IsPart_2 = true;
                 E2 = E.gameObject;
-                if (!GameManager.GMInstance.Lan_2.Contains(E2)) GameManager.GMInstance.Lan_2.Add(E2.gameObject);
+                if (!GameManager.GMInstance.Lan_2.Contains(E2)) GameManager.GMInstance.Lan_2.Add(E2);
             }
             else if (this.gameObject.tag == "Part_3")
             {
                 GameManager.GMInstance.Isdetect3 = true;
                 E.gameObject.GetComponent<EnemyScript>().IsPart_3 = true;
                 E3 = E.gameObject;
-                if (!GameManager.GMInstance.Lan_3.Contains(E3)) GameManager.GMInstance.Lan_3.Add(E3.gameObject);
+                if (!GameManager.GMInstance.Lan_3.Contains(E3)) GameManager.GMInstance.Lan_3.Add(E3);
             }
         }
         else if (E.gameObject.tag == "FireBall_Enemy")
@@ -75,21 +75,21 @@ public class Enemy_Detect : MonoBehaviour
                 GameManager.GMInstance.Isdetect1 = true;
                 E.gameObject.GetComponent<FireBall_Enemy_Script>().IsPart_1 = true;
                 E1 = E.gameObject;
-                if (!GameManager.GMInstance.Lan_1.Contains(E1)) GameManager.GMInstance.Lan_1.Add(E1.gameObject);
+                if (!GameManager.GMInstance.Lan_1.Contains(E1)) GameManager.GMInstance.Lan_1.Add(E1);
             }
             else if (this.gameObject.tag == "Part_2")
             {
                 GameManager.GMInstance.Isdetect2 = true;
                 E.gameObject.GetComponent<FireBall_Enemy_Script>().IsPart_2 = true;
                 E2 = E.gameObject;
-                if (!GameManager.GMInstance.Lan_2.Contains(E2)) GameManager.GMInstance.Lan_2.Add(E2.gameObject);
+                if (!GameManager.GMInstance.Lan_2.Contains(E2)) GameManager.GMInstance.Lan_2.Add(E2);
             }
             else if (this.gameObject.tag == "Part_3")
             {
                 GameManager.GMInstance.Isdetect3 = true;
                 E.gameObject.GetComponent<FireBall_Enemy_Script>().IsPart_3 = true;
                 E3 = E.gameObject;
-                if (!GameManager.GMInstance.Lan_3.Contains(E3)) GameManager.GMInstance.Lan_3.Add(E3.gameObject);
+                if (!GameManager.GMInstance.Lan_3.Contains(E3)) GameManager.GMInstance.Lan_3.Add(E3);
             }
         }
     }

@@ -71,20 +71,20 @@ public class FireBall_Enemy_Script : MonoBehaviour
             if (IsPart_1)
             {
                 GameManager.GMInstance.Isdetect1 = false;
-                GameManager.GMInstance.Lan_1.Remove(this.transform.gameObject);
+                GameManager.GMInstance.Lan_1.Remove(gameObject);
             }
             else if (IsPart_2)
             {
                 GameManager.GMInstance.Isdetect2 = false;
-                GameManager.GMInstance.Lan_2.Remove(this.transform.gameObject);
+                GameManager.GMInstance.Lan_2.Remove(gameObject);
             }
             else if (IsPart_3)
             {
                 GameManager.GMInstance.Isdetect3 = false;
-                GameManager.GMInstance.Lan_3.Remove(this.transform.gameObject);
+                GameManager.GMInstance.Lan_3.Remove(gameObject);
             }
             // The effect is spawned at height 5 above this unit's ground position.
-            Instantiate(DE, new Vector3(this.gameObject.transform.position.x, 5, this.gameObject.transform.position.z), this.gameObject.transform.rotation);
+            Instantiate(DE, new Vector3(transform.position.x, 5, transform.position.z), transform.rotation);
             GameManager.GMInstance.money = GameManager.GMInstance.money + CharMoney;
             Destroy(this.gameObject);
 

@@ -58,7 +58,7 @@ public class FireBall_Player_Script : MonoBehaviour
         if (HealthCount <= 0)
         {
             HealthCount = 0;
-            Instantiate(DE, new Vector3(this.gameObject.transform.position.x, 5, this.gameObject.transform.position.z), this.gameObject.transform.rotation);
+            Instantiate(DE, new Vector3(transform.position.x, 5, transform.position.z), transform.rotation);
             Destroy(this.gameObject);
 
         }

@@ -531,7 +531,7 @@ public class PlayerDragNdDrop : MonoBehaviour
             // shrink or grow it.
             Card = Instantiate(C, C.GetComponent<RectTransform>().position, C.GetComponent<RectTransform>().rotation);
             // The name is copied so the clone's name has no "(Clone)" suffix added by Instantiate.
-            Card.name = C.gameObject.name;
+            Card.name = C.name;
             Card.transform.SetParent(Canvas.transform);
             Card.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
             // Making it the last sibling draws the clone above the other UI elements while it is
