@@ -91,8 +91,8 @@ public class Play : MonoBehaviour {
     
     // Use this for initialization
     void Start () {
-		// -1 is Unity's never-sleep value, so the screen stays on while this scene runs.
-		Screen.sleepTimeout=-1;
+		// The screen stays on while this scene runs.
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
         TotalMoney = PlayerPrefs.GetInt("TotalMoney");
         TotalMoneyTemp = TotalMoney;
         if (TotalMoneyTemp > 1000)
@@ -308,7 +308,7 @@ public class Play : MonoBehaviour {
             }
             else
             {//Default Resize
-                ScaleButtonPlayer[i].transform.localScale = new Vector3(1f, 1f, 1f);
+                ScaleButtonPlayer[i].transform.localScale = Vector3.one;
                 ScaleButtonPlayer[i].transform.GetChild(1).gameObject.SetActive(false);
             }
         }

@@ -533,7 +533,7 @@ public class PlayerDragNdDrop : MonoBehaviour
             // The name is copied so the clone's name has no "(Clone)" suffix added by Instantiate.
             Card.name = C.name;
             Card.transform.SetParent(Canvas.transform);
-            Card.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+            Card.GetComponent<RectTransform>().localScale = Vector3.one;
             // Making it the last sibling draws the clone above the other UI elements while it is
             // dragged.
             Card.GetComponent<RectTransform>().SetAsLastSibling();
