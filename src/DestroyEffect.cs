@@ -11,11 +11,11 @@ public class DestroyEffect : MonoBehaviour
 
     private void Start()
     {
-        StartCoroutine(D());
+        StartCoroutine(DestroyAfterDelay());
     }
 
 
-    IEnumerator D()
+    IEnumerator DestroyAfterDelay()
     {
         yield return new WaitForSeconds(0.5f);
         Destroy(this.gameObject);

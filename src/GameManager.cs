@@ -30,7 +30,7 @@ public class GameManager : MonoBehaviour
         }
     }
 
-    public void ShowBanner()
+    public void ShowInterstitial()
     {
         GoogleMobileAd.StartInterstitialAd();
     }
@@ -195,7 +195,7 @@ public class GameManager : MonoBehaviour
 		if (IsDefeat) //IF Player Loss
 				   {
 					   StartCoroutine(gameOver()); //Show Defeat Menu
-					   ShowBanner();
+					   ShowInterstitial();
 					   IsDefeat = false;
 				   }
 

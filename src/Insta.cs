@@ -8,15 +8,15 @@ public class Insta : MonoBehaviour {
     public GameObject Effect;
 	// Use this for initialization
 	void Start () {
-        StartCoroutine(W());
+        StartCoroutine(SpawnEverySecond());
 	}
 
-   IEnumerator W()
+   IEnumerator SpawnEverySecond()
     {
         yield return new WaitForSeconds(1);
         Instantiate(Effect, this.transform.position, this.transform.rotation);
         // Each round starts a new coroutine, so spawning goes on until the object is disabled or
         // destroyed.
-        StartCoroutine(W());
+        StartCoroutine(SpawnEverySecond());
     }
 }

@@ -499,8 +499,7 @@ public class Play : MonoBehaviour {
             MoneyT1.text = "$" + TotalMoneyTemp.ToString("D");
         }
 
-        // C is the parameter name of BuyC, so here it is only a local string for the saved card
-        // list.
+        // C here is the field C, not BuyC's parameter; it holds the saved card list.
         C = PlayerPrefs.GetString("BuyCard");
         C= C+","+CardId.ToString();
         PlayerPrefs.SetString("BuyCard",C);
