@@ -7,7 +7,7 @@ using Xunit;
 using static World;
 
 /// <summary>
-/// The level scene's jobs (L1-L12) and whole fights, run as the host runs them.
+/// The level scene's jobs and whole fights, run as the host runs them.
 /// </summary>
 public class LevelTests
 {
@@ -75,7 +75,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L1_TheLevelOpensWithItsCountAndOnlyTheOwnedCards()
+    public void TheLevelOpensWithItsCountAndOnlyTheOwnedCards()
     {
         GameManager gm = Level(1, ("CharacterNo", "2,1"), ("TotalMoney", "2750"));
         Assert.Equal(new[] { false, true, false }, new[] { On("Level0"), On("Level1"), On("Level2") });
@@ -96,7 +96,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L2_SpawnersFillTheLanesUpToTheLevelsCountThenStop()
+    public void SpawnersFillTheLanesUpToTheLevelsCountThenStop()
     {
         GameManager gm = Level(0);
         OnlyOrcsOnLane1();
@@ -110,7 +110,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L3_ACardDroppedOnALaneSendsItsCharacterThereAndSpendsAUse()
+    public void ACardDroppedOnALaneSendsItsCharacterThereAndSpendsAUse()
     {
         GameManager gm = Level(0, ("CharacterNo", "2,0"));
         Do("mouse 10 -41.5", "drag Card0");
@@ -124,7 +124,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L3_DropsBeyondTheLanesPosOnACastleOrElsewhere()
+    public void DropsBeyondTheLanesPosOnACastleOrElsewhere()
     {
         Level(0);
         Do("mouse 90 0", "drag Card0", "mouse -100 44", "drag Card0");
@@ -144,7 +144,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L4_AnEnemyEnteringALaneIsListedOnceMarkedAndFollowed()
+    public void AnEnemyEnteringALaneIsListedOnceMarkedAndFollowed()
     {
         GameManager gm = Level(0);
         OnlyOrcsOnLane1();
@@ -163,7 +163,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L5_ASwordUnitWalksToTheNearestEnemyOfItsLaneAndKillsIt()
+    public void ASwordUnitWalksToTheNearestEnemyOfItsLaneAndKillsIt()
     {
         GameManager gm = Level(0);
         OnlyOrcsOnLane1();
@@ -183,7 +183,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L5_AUnitLosesItsDeductHealthToWeapons25ToFireballsAndDiesAtZero()
+    public void AUnitLosesItsDeductHealthToWeapons25ToFireballsAndDiesAtZero()
     {
         GameManager gm = Level(0);
         PlayerScript sword = Spawn(gm.Character[0], -50, 20, 90).GetComponent<PlayerScript>();
@@ -206,7 +206,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L5_AnArcherStopsInRangeAndItsArrowsHurtTheEnemy()
+    public void AnArcherStopsInRangeAndItsArrowsHurtTheEnemy()
     {
         Level(0, ("CharacterNo", "1,0"));
         OnlyOrcsOnLane1();
@@ -219,7 +219,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L6_AFireUnitAimsAtTheNearestLaneEnemyInRangeAndBurnsIt()
+    public void AFireUnitAimsAtTheNearestLaneEnemyInRangeAndBurnsIt()
     {
         GameManager gm = Level(0, ("CharacterNo", "2,0"));
         OnlyOrcsOnLane1();
@@ -238,7 +238,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L7_EnemiesMarchOnThePlayerCastlesAndAttackThem()
+    public void EnemiesMarchOnThePlayerCastlesAndAttackThem()
     {
         Level(0);
         GameObject[] kinds = { Enemy("Orc"), Enemy("Goblin"), Enemy("Shaman") };
@@ -254,7 +254,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L7_AnEnemyDiesAtZeroThenLeavesItsLaneAndPays()
+    public void AnEnemyDiesAtZeroThenLeavesItsLaneAndPays()
     {
         GameManager gm = Level(0);
         OnlyOrcsOnLane1();
@@ -275,7 +275,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L6_L7_FireUnitsDieWhenFourFireballsBringThemToZero()
+    public void FireUnitsDieWhenFourFireballsBringThemToZero()
     {
         GameManager gm = Level(0);
         FireBall_Player_Script wizard = Spawn(gm.Character[2], -50, 20, 90).GetComponent<FireBall_Player_Script>();
@@ -291,7 +291,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L7_AFireballEnemysShotHurtsAUnitBy25AndMarksIt()
+    public void AFireballEnemysShotHurtsAUnitBy25AndMarksIt()
     {
         Level(0);
         Spawner(1).Enemy = new[] { Enemy("Shaman") };
@@ -307,7 +307,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L8_CastlesLoseFiveToWeaponsTenToFireballsAndFillTheirBars()
+    public void CastlesLoseFiveToWeaponsTenToFireballsAndFillTheirBars()
     {
         Level(0);
         CastleHealth ai = Find("AICastle_1").GetComponent<CastleHealth>();
@@ -325,7 +325,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L9_WinningTheHighestLevelPaysAndUnlocksTheNext()
+    public void WinningTheHighestLevelPaysAndUnlocksTheNext()
     {
         GameManager gm = Level(0, ("TotalMoney", "2500"));
         gm.money = 1500;
@@ -342,7 +342,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L9_ReplayingALowerLevelAddsAndUnlocksNothing()
+    public void ReplayingALowerLevelAddsAndUnlocksNothing()
     {
         GameManager gm = Level(0, ("UnlockLevel", "2"), ("TotalMoney", "500"));
         gm.money = 300;
@@ -355,7 +355,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L10_APlayerCastleAtZeroShowsDefeatASecondLaterAndAsksForAnAd()
+    public void APlayerCastleAtZeroShowsDefeatASecondLaterAndAsksForAnAd()
     {
         Level(0);
         Player_Castle_Health.CastleHealthCounter_Player = 0;
@@ -368,7 +368,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L11_PauseResumeRestartAndHome()
+    public void PauseResumeRestartAndHome()
     {
         GameManager gm = Level(1);
         Do("GameManager.PauseB");
@@ -388,7 +388,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L12_InstaEmitsAnEffectEachSecondThatGoesAfterHalfASecond()
+    public void InstaEmitsAnEffectEachSecondThatGoesAfterHalfASecond()
     {
         Level(0);
         Do("wait 0.95");
@@ -400,7 +400,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L12_ArrowsAndFireballsBurstOnContactAndAreGone()
+    public void ArrowsAndFireballsBurstOnContactAndAreGone()
     {
         GameManager gm = Level(0);
         GameObject castle = Find("AICastle_2");

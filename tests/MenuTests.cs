@@ -6,12 +6,12 @@ using Xunit;
 using static World;
 
 /// <summary>
-/// The menu scene's jobs (M1-M12), run as the host runs them.
+/// The menu scene's jobs, run as the host runs them.
 /// </summary>
 public class MenuTests
 {
     [Fact]
-    public void M1_FirstLaunchOpensTheFrontScreenAndSavesTheDefaults()
+    public void FirstLaunchOpensTheFrontScreenAndSavesTheDefaults()
     {
         Start();
         Assert.True(On("front"));
@@ -26,7 +26,7 @@ public class MenuTests
     [Theory]
     [InlineData("2750", "$2K")]
     [InlineData("1000", "$1000")]
-    public void M1_MoneyShowsWholeThousandsOnlyOver1000(string saved, string shown)
+    public void MoneyShowsWholeThousandsOnlyOver1000(string saved, string shown)
     {
         Start(("TotalMoney", saved));
         Assert.Equal(shown, Text("MoneyT"));
@@ -34,7 +34,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M1_LeavingALevelByNewLevelOpensLevelSelect()
+    public void LeavingALevelByNewLevelOpensLevelSelect()
     {
         Level(0);
         Do("GameManager.NewLevel");
@@ -44,7 +44,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M2_SoundOnMutesAndSoundOffUnmutes()
+    public void SoundOnMutesAndSoundOffUnmutes()
     {
         Start();
         Do("Play.SoundOn");
@@ -59,7 +59,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M2_TheLevelAndItsUnitsObeyTheSavedSound()
+    public void TheLevelAndItsUnitsObeyTheSavedSound()
     {
         GameManager gm = Level(0, ("sound", "1"));
         Assert.True(gm.a1.mute && gm.BG.mute);
@@ -68,7 +68,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M3_ScreensSwitch()
+    public void ScreensSwitch()
     {
         Start();
         Do("Play.play");
@@ -90,7 +90,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M4_LevelSelectOpensTheLevelsUpToUnlockLevel()
+    public void LevelSelectOpensTheLevelsUpToUnlockLevel()
     {
         Start(("UnlockLevel", "1"));
         Do("Play.play");
@@ -99,7 +99,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M5_LoadLevelSavesItShowsLoadingAndLoadsTheLevel()
+    public void LoadLevelSavesItShowsLoadingAndLoadsTheLevel()
     {
         Start();
         Play.PlayInstance.LoadLevel(1);
@@ -114,7 +114,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M6_BrowsingStaysInBoundsAndShowsSelectOrThePrice()
+    public void BrowsingStaysInBoundsAndShowsSelectOrThePrice()
     {
         Start();
         Do("Play.Chracter", "Play.BikeChange true");
@@ -136,7 +136,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M7_BuyingACharacterTakesItsPriceOnlyWhenAffordable()
+    public void BuyingACharacterTakesItsPriceOnlyWhenAffordable()
     {
         Start(("TotalMoney", "6000"));
         Do("Play.Chracter", "Play.BikeChange false", "Play.Buy");
@@ -156,7 +156,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_TheCardShopCoversUnownedCardsAndSellsThem()
+    public void TheCardShopCoversUnownedCardsAndSellsThem()
     {
         Start(("TotalMoney", "4000"));
         Assert.False(On("Cover1"));
@@ -179,7 +179,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M9_ACardPickedAndGivenACharacterIsSavedOnBack()
+    public void ACardPickedAndGivenACharacterIsSavedOnBack()
     {
         Start();
         Do("Play.Chracter", "Play.ButtonScalePlayer 1");
@@ -194,7 +194,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M10_HoldingTheModelMakesOneCardImageThatASlotTakes()
+    public void HoldingTheModelMakesOneCardImageThatASlotTakes()
     {
         Start();
         Do("Play.Chracter", "Play.BikeChange false", "mouse 0 0 down", "wait 0.1");
@@ -210,7 +210,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M10_ACardImageDroppedOnNoSlotGoesBack()
+    public void ACardImageDroppedOnNoSlotGoesBack()
     {
         Start();
         Do("Play.Chracter", "mouse 0 0 down", "mouse 30 30 up");
@@ -222,7 +222,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M11_StorePagesOpen()
+    public void StorePagesOpen()
     {
         Start();
         string printed = Out("Play.MoreGames", "Play.RateUs");
@@ -231,7 +231,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M12_QuittingResetsIsNextSoTheNextStartOpensTheFront()
+    public void QuittingResetsIsNextSoTheNextStartOpensTheFront()
     {
         Level(0);
         Do("GameManager.NewLevel", "quit");
