@@ -206,7 +206,7 @@ public class PlayerDragNdDrop : MonoBehaviour
                         }
                         if (hit.point.x > 0)
                         {
-                            GameObject IP = Instantiate(Insta_Player, new Vector3(0, 0, 0), Quaternion.Euler(0, 90, 0));
+                            GameObject IP = Instantiate(Insta_Player, Vector3.zero, Quaternion.Euler(0, 90, 0));
                             if (IP.gameObject.tag == "SwordPlayer")
                             {
                                 IP.gameObject.GetComponent<PlayerScript>().Lan_2_p = true;
@@ -404,7 +404,7 @@ public class PlayerDragNdDrop : MonoBehaviour
                         }
                         if (hit.point.x > 0)
                         {
-                            GameObject IP = Instantiate(Insta_Player, new Vector3(0, 0, 0), Quaternion.Euler(0, 90, 0));
+                            GameObject IP = Instantiate(Insta_Player, Vector3.zero, Quaternion.Euler(0, 90, 0));
                             if (IP.gameObject.tag == "SwordPlayer")
                             {
                                 IP.gameObject.GetComponent<PlayerScript>().Lan_2_p = true;
